@@ -1,4 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace NicoNicoPun
@@ -11,6 +16,11 @@ namespace NicoNicoPun
         public delegate void setBarProcessDelegate(string message, int percent);
 
         private dsProcessList _processList = new dsProcessList();
+        private classNicoNicoAPI _api = new classNicoNicoAPI();
+        /// <summary>
+        /// 処理中リストをダウンロードするスレッド。動いていないときは null。
+        /// </summary>
+        private Thread _thread;
 
         public FormMain()
         {
@@ -32,6 +42,10 @@ namespace NicoNicoPun
 
         private void FormMain_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (_thread != null)
+            {
+                _thread.Abort();
+            }
             classSetting.url = tbxUrl.Text;
             classSetting.keyword = tbxKeyword.Text;
             new classInitFile().write();
@@ -56,16 +70,185 @@ namespace NicoNicoPun
             }
         }
 
+        /// <summary>
+        /// ログインする。失敗したときはメッセージを出してアカウントの設定を開く。
+        /// </summary>
+        /// <returns>ログインできたかどうか</returns>
+        private bool login()
+        {
+            try
+            {
+                _api.init(classSetting.email, classSetting.password);
+                return true;
+            }
+            catch (classAplException ex)
+            {
+                MessageBox.Show(ex.message, "ログイン", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                using (FormSetting form = new FormSetting())
+                {
+                    form.ShowAccountPage();
+                }
+                return false;
+            }
+        }
+
         private void btnUrl_Click(object sender, EventArgs e)
         {
+            classSetting.url = tbxUrl.Text;
+            showMovieList(delegate { return _api.getMovieList(classSetting.url); });
         }
 
         private void btnKeyword_Click(object sender, EventArgs e)
         {
+            classSetting.keyword = tbxKeyword.Text;
+            showMovieList(delegate { return _api.getMovieListForKeyWord(classSetting.keyword); });
+        }
+
+        /// <summary>
+        /// 動画IDのリストを取得して一覧に表示する
+        /// </summary>
+        private void showMovieList(Func<List<string>> getMovieList)
+        {
+            if (!login())
+            {
+                return;
+            }
+            List<string> movieIds;
+            try
+            {
+                movieIds = getMovieList();
+            }
+            catch (classAplException ex)
+            {
+                MessageBox.Show(ex.message, "動画一覧", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            lsvMovie.Items.Clear();
+            imlThumbnail.Images.Clear();
+            foreach (string movieId in movieIds)
+            {
+                showMovie(movieId);
+            }
+        }
+
+        /// <summary>
+        /// 動画を一覧に加える。題名とサムネイルはデータベースになければサイトから取得する。
+        /// </summary>
+        private void showMovie(string movieId)
+        {
+            try
+            {
+                classMovieInfo info = classUtility._db.SelectInfo(movieId);
+                if (info == null)
+                {
+                    info = _api.getMovieInfo(movieId);
+                    classUtility._db.InsertInfo(movieId, info);
+                }
+                Bitmap bmp = classUtility._db.SelectBmpFile(movieId);
+                if (bmp == null)
+                {
+                    bmp = _api.downloadImage(info.imageURL);
+                    classUtility._db.InsertBmpFile(movieId, bmp);
+                }
+                imlThumbnail.Images.Add(movieId, bmp);
+                lsvMovie.Items.Add(movieId, info.title, movieId);
+            }
+            catch (Exception ex)
+            {
+                classUtility._log.write(movieId, "動画情報取得エラー", ex);
+            }
         }
 
         private void btnDownload_Click(object sender, EventArgs e)
         {
+            if (!login())
+            {
+                return;
+            }
+            foreach (ListViewItem item in lsvMovie.SelectedItems)
+            {
+                if (!classUtility._executeList.Contains(item.Name))
+                {
+                    classUtility._executeList.Rows.Add(item.Name, item.Text);
+                }
+            }
+            if (_thread == null && classUtility._executeList.Rows.Count > 0)
+            {
+                _thread = new Thread(download);
+                _thread.IsBackground = true;
+                _thread.Start();
+            }
+        }
+
+        /// <summary>
+        /// 処理中リストの先頭の動画を返す。リストが空ならスレッドを終える。
+        /// </summary>
+        private DataRow nextMovie()
+        {
+            if (classUtility._executeList.Rows.Count == 0)
+            {
+                _thread = null;
+                return null;
+            }
+            return classUtility._executeList.Rows[0];
+        }
+
+        /// <summary>
+        /// 処理中リストの動画を順にダウンロードして変換する(別スレッド)
+        /// </summary>
+        private void download()
+        {
+            DataRow row;
+            while ((row = (DataRow)Invoke(new Func<DataRow>(nextMovie))) != null)
+            {
+                string movieId = (string)row["MOVIEID"];
+                string title = (string)row["TITLE"];
+                classSetting.activeMovieId = movieId;
+                try
+                {
+                    Directory.CreateDirectory(classSetting.flvOutput);
+                    string flvPath = Path.Combine(classSetting.flvOutput, classUtility.getFileName(movieId, title, ".flv"));
+                    if (classUtility._db.SelectFlvFile(movieId) == null)
+                    {
+                        classUtility._db.InsertflvFile(movieId);
+                    }
+                    _api.downloadFLV(movieId, flvPath);
+                    classUtility._db.UpdateflvFile(movieId, flvPath);
+
+                    if (classSetting.convertMP3)
+                    {
+                        classUtility._db.Updatemp3File(movieId, convert(new classFlvToMp3(), flvPath,
+                            classSetting.mp3Output, classUtility.getFileName(movieId, title, ".mp3")));
+                    }
+                    if (classSetting.convertMP4)
+                    {
+                        classUtility._db.Updatemp4File(movieId, convert(new classFlvToMp4(), flvPath,
+                            classSetting.mp4Output, classUtility.getFileName(movieId, title, ".mp4")));
+                    }
+                    classUtility._log.write(movieId, "ダウンロード完了");
+                }
+                catch (ThreadAbortException)
+                {
+                    throw;
+                }
+                catch (Exception ex)
+                {
+                    classUtility._log.write(movieId, "ダウンロードエラー", ex);
+                }
+                Invoke(new Action<DataRow>(classUtility._executeList.Rows.Remove), row);
+            }
+        }
+
+        /// <summary>
+        /// 動画を変換して出力先に置く
+        /// </summary>
+        /// <returns>出力したファイルのパス</returns>
+        private static string convert(classConvert converter, string flvPath, string outputFolder, string fileName)
+        {
+            Directory.CreateDirectory(outputFolder);
+            string outputPath = Path.Combine(outputFolder, fileName);
+            converter.convert(flvPath, outputPath);
+            return outputPath;
         }
 
         private void lsvMovie_DoubleClick(object sender, EventArgs e)
