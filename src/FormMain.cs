@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Threading;
@@ -21,6 +23,10 @@ namespace NicoNicoPun
         /// 処理中リストをダウンロードするスレッド。動いていないときは null。
         /// </summary>
         private Thread _thread;
+        /// <summary>
+        /// 再生中の MP3。再生していないときは null。
+        /// </summary>
+        private string _playingMp3;
 
         public FormMain()
         {
@@ -46,6 +52,7 @@ namespace NicoNicoPun
             {
                 _thread.Abort();
             }
+            stopMusic();
             classSetting.url = tbxUrl.Text;
             classSetting.keyword = tbxKeyword.Text;
             new classInitFile().write();
@@ -251,8 +258,59 @@ namespace NicoNicoPun
             return outputPath;
         }
 
+        /// <summary>
+        /// ダブルクリックした動画を設定に従って再生する
+        /// </summary>
         private void lsvMovie_DoubleClick(object sender, EventArgs e)
         {
+            if (lsvMovie.SelectedItems.Count == 0)
+            {
+                return;
+            }
+            string movieId = lsvMovie.SelectedItems[0].Name;
+            try
+            {
+                switch (classSetting.dclickAction)
+                {
+                    case classSetting.action.mp3:
+                        string mp3File = classUtility._db.SelectMp3File(movieId);
+                        if (File.Exists(mp3File))
+                        {
+                            stopMusic();
+                            classSound.startMusic(mp3File);
+                            _playingMp3 = mp3File;
+                        }
+                        break;
+
+                    case classSetting.action.flv:
+                        string flvFile = classUtility._db.SelectFlvFile(movieId);
+                        if (File.Exists(flvFile))
+                        {
+                            Process.Start(flvFile);
+                        }
+                        break;
+
+                    case classSetting.action.nico:
+                        Process.Start(string.Format("http://www.nicovideo.jp/watch/{0}", movieId));
+                        break;
+                }
+            }
+            catch (Win32Exception ex)
+            {
+                MessageBox.Show(ex.Message, "再生", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// 再生中の MP3 を止める
+        /// </summary>
+        private void stopMusic()
+        {
+            if (_playingMp3 != null)
+            {
+                classSound.stopMusic(_playingMp3);
+                _playingMp3 = null;
+            }
         }
     }
 }

@@ -51,11 +51,11 @@ namespace NicoNicoPun.Tests
         }
 
         /// <summary>
-        /// Makes a short movie with ffmpeg: FLV (FLV1 + MP3) for .flv, H.264 + AAC for .mp4.
+        /// Makes a short movie with ffmpeg: FLV (FLV1 + MP3) for .flv, MP3 for .mp3, H.264 + AAC otherwise.
         /// </summary>
         public string makeMovie(string name)
         {
-            string codecs = name.EndsWith(".flv") ? "-c:v flv1 -c:a libmp3lame -ar 44100" : "-c:v libx264 -c:a aac";
+            string codecs = name.EndsWith(".flv") ? "-c:v flv1 -c:a libmp3lame -ar 44100" : name.EndsWith(".mp3") ? "-vn" : "-c:v libx264 -c:a aac";
             string target = file(name);
             using (var process = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ffmpeg",
                 "-nostdin -v error -f lavfi -i color=c=blue:s=160x120:d=1 -f lavfi -i sine=f=440:d=1 " + codecs + " \"" + target + "\"")
