@@ -17,7 +17,6 @@ namespace NicoNicoPun
         /// </summary>
         public delegate void setBarProcessDelegate(string message, int percent);
 
-        private dsProcessList _processList = new dsProcessList();
         private classNicoNicoAPI _api = new classNicoNicoAPI();
         /// <summary>
         /// 処理中リストをダウンロードするスレッド。動いていないときは null。
@@ -38,7 +37,7 @@ namespace NicoNicoPun
             new classInitFile().read();
             classUtility._log = new classLog();
             classUtility._db = new classDBAccess();
-            classUtility._executeList = _processList.ExecuteList;
+            classUtility._executeList = new dsProcessList().ExecuteList;
             classWebAccess._form = this;
 
             dgvProcess.DataSource = classUtility._executeList;

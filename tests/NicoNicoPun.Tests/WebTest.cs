@@ -31,12 +31,15 @@ namespace NicoNicoPun.Tests
             using (FormMain form = openForm())
             {
                 classUtility._db.InsertInfo("sm1002", new classMovieInfo { title = "キャッシュの題名", imageURL = "http://tn.smilevideo.jp/smile?i=sm1002" });
+                // A thumbnail that cannot be fetched leaves only that movie out.
+                classUtility._db.InsertInfo("sm1004", new classMovieInfo { title = "猫", imageURL = "http://tn.smilevideo.jp/smile?i=none" });
                 TestFolder.find<TextBox>(form, "tbxUrl").Text = "http://www.nicovideo.jp/ranking";
                 TestFolder.find<Button>(form, "btnUrl").PerformClick();
 
                 Assert.Equal(new[] { "sm1001:はじめての歌ってみた", "sm1002:キャッシュの題名", "so1003:公式 アニメ第1話",
-                    "sm1004:猫が鍵盤を踏むだけの動画", "nm1005:ニコニコムービーメーカーで作ってみた", "sm1006:Piano medley" }, listed(form));
-                Assert.Equal(6, TestFolder.find<ListView>(form, "lsvMovie").LargeImageList.Images.Count);
+                    "nm1005:ニコニコムービーメーカーで作ってみた", "sm1006:Piano medley" }, listed(form));
+                Assert.Equal(5, TestFolder.find<ListView>(form, "lsvMovie").LargeImageList.Images.Count);
+                Assert.Contains("sm1004->動画情報取得エラー", File.ReadAllText(classSetting.logOutput));
                 Assert.Equal("はじめての歌ってみた", classUtility._db.SelectInfo("sm1001").title);
                 Assert.Equal(130, classUtility._db.SelectBmpFile("sm1001").Width);
                 Assert.Equal("http://www.nicovideo.jp/ranking", classSetting.url);
