@@ -212,8 +212,7 @@ namespace NicoNicoPun
                 classSetting.activeMovieId = movieId;
                 try
                 {
-                    Directory.CreateDirectory(classSetting.flvOutput);
-                    string flvPath = Path.Combine(classSetting.flvOutput, classUtility.getFileName(movieId, title, ".flv"));
+                    string flvPath = outputPath(classSetting.flvOutput, classUtility.getFileName(movieId, title, ".flv"));
                     if (classUtility._db.SelectFlvFile(movieId) == null)
                     {
                         classUtility._db.InsertflvFile(movieId);
@@ -223,13 +222,15 @@ namespace NicoNicoPun
 
                     if (classSetting.convertMP3)
                     {
-                        classUtility._db.Updatemp3File(movieId, convert(new classFlvToMp3(), flvPath,
-                            classSetting.mp3Output, classUtility.getFileName(movieId, title, ".mp3")));
+                        string mp3Path = outputPath(classSetting.mp3Output, classUtility.getFileName(movieId, title, ".mp3"));
+                        new classFlvToMp3().convert(flvPath, mp3Path);
+                        classUtility._db.Updatemp3File(movieId, mp3Path);
                     }
                     if (classSetting.convertMP4)
                     {
-                        classUtility._db.Updatemp4File(movieId, convert(new classFlvToMp4(), flvPath,
-                            classSetting.mp4Output, classUtility.getFileName(movieId, title, ".mp4")));
+                        string mp4Path = outputPath(classSetting.mp4Output, classUtility.getFileName(movieId, title, ".mp4"));
+                        new classFlvToMp4().convert(flvPath, mp4Path);
+                        classUtility._db.Updatemp4File(movieId, mp4Path);
                     }
                     classUtility._log.write(movieId, "ダウンロード完了");
                 }
@@ -246,15 +247,12 @@ namespace NicoNicoPun
         }
 
         /// <summary>
-        /// 動画を変換して出力先に置く
+        /// 出力先のフォルダを作り、その中のファイルのパスを返す
         /// </summary>
-        /// <returns>出力したファイルのパス</returns>
-        private static string convert(classConvert converter, string flvPath, string outputFolder, string fileName)
+        private static string outputPath(string outputFolder, string fileName)
         {
             Directory.CreateDirectory(outputFolder);
-            string outputPath = Path.Combine(outputFolder, fileName);
-            converter.convert(flvPath, outputPath);
-            return outputPath;
+            return Path.Combine(outputFolder, fileName);
         }
 
         /// <summary>
