@@ -31,7 +31,7 @@ namespace NicoNicoPun
         /// </summary>
         ~classDBAccess()
         {
-            _con.Close();
+            _con.Dispose();
         }
 
         /// <summary>

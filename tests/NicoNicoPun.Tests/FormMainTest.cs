@@ -31,6 +31,20 @@ namespace NicoNicoPun.Tests
         }
 
         [Fact]
+        public void finalizerToleratesConnectionAlreadyFinalized()
+        {
+            using (new TestFolder())
+            {
+                classDBAccess db = new classDBAccess();
+                // プログラムの終了時には接続の方が先にファイナライズされることがある
+                ((System.Data.SQLite.SQLiteConnection)typeof(classDBAccess).GetField("_con",
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(db)).Dispose();
+                typeof(classDBAccess).GetMethod("Finalize",
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(db, null);
+            }
+        }
+
+        [Fact]
         public void progressShowsPercentInMessageAndBar()
         {
             using (new TestFolder())
