@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -36,11 +38,10 @@ namespace NicoNicoPun.Tests
             using (new TestFolder())
             {
                 classDBAccess db = new classDBAccess();
+                BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
                 // プログラムの終了時には接続の方が先にファイナライズされることがある
-                ((System.Data.SQLite.SQLiteConnection)typeof(classDBAccess).GetField("_con",
-                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(db)).Dispose();
-                typeof(classDBAccess).GetMethod("Finalize",
-                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(db, null);
+                ((IDisposable)typeof(classDBAccess).GetField("_con", hidden).GetValue(db)).Dispose();
+                typeof(classDBAccess).GetMethod("Finalize", hidden).Invoke(db, null);
             }
         }
 
