@@ -78,7 +78,7 @@ namespace NicoNicoPun
             // URLからムービーIDのリストを取得する。
             int page = 1;
             // The first page has no page parameter; later pages add page=N.
-            string url = string.Format(@"http://www.nicovideo.jp/tag/{0}?sort=v", keyword);
+            string url = string.Format(@"http://www.nicovideo.jp/tag/{0}?sort=v", Uri.EscapeDataString(keyword));
             string info = _webaccess.getWebResponse(url);
             List<string> ret = new List<string>();
             while (analyseHTMLToMovieList(info, ret))
@@ -89,7 +89,7 @@ namespace NicoNicoPun
                 {
                     break;
                 }
-                url = string.Format(@"http://www.nicovideo.jp/tag/{0}?page={1}&sort=v", keyword, page);
+                url = string.Format(@"http://www.nicovideo.jp/tag/{0}?page={1}&sort=v", Uri.EscapeDataString(keyword), page);
                 // Waits two seconds between page requests.
                 System.Threading.Thread.Sleep(2000);
                 info = _webaccess.getWebResponse(url);
@@ -182,17 +182,17 @@ namespace NicoNicoPun
             // 動画の再生に必要なURLを返す
             string targetURL = HttpUtility.UrlDecode(info);
             string ret = null;
-            // The value is taken from after "&url=" up to the next '&', so it must be followed by
-            // another parameter. For example, "a=1&url=X&b=2" gives "X".
-            int startIdx = targetURL.IndexOf(@"&url=");
-            int endIdx = targetURL.IndexOf(@"&", startIdx + 1);
+            // The value is taken from after "&url=" up to the next '&' before decoding, so it must
+            // be followed by another parameter. For example, "a=1&url=X&b=2" gives "X" decoded.
+            int startIdx = info.IndexOf(@"&url=");
+            int endIdx = info.IndexOf(@"&", startIdx + 1);
             if (startIdx < 0 || endIdx < 0)
             {
                 throw new ApplicationException("FLV取得用URLが見つかりません\r\n" + targetURL);
             }
             else
             {
-                ret = targetURL.Substring(startIdx + 5, endIdx - startIdx - 5);
+                ret = HttpUtility.UrlDecode(info.Substring(startIdx + 5, endIdx - startIdx - 5));
             }
             return ret;
         }
