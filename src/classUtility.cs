@@ -51,12 +51,14 @@ namespace NicoNicoPun
 
             foreach (string file in deleteFile)
             {
-                movieId = _db.SelectMovieIdFromFlvFile(file);
+                movieId = null;
 
                 // An exception for one movie is logged and the loop moves on, so a single failure
                 // does not stop the remaining files from being processed.
                 try
                 {
+                    movieId = _db.SelectMovieIdFromFlvFile(file);
+
                     //動画情報が処理中リストに存在しない場合
                     if (!_executeList.Contains(movieId))
                     {
