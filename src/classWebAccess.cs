@@ -157,9 +157,9 @@ namespace NicoNicoPun
                         {
                             accesslength = accesslength + readLength;
                             fs.Write(buffer, 0, readLength);
-                            // For example, 1,250,000 bytes read of 2441 KB gives 125,000,000 /
-                            // 2,499,584 = 50 percent.
-                            int percent = (int)(accesslength * 100 / (1024 * length));
+                            // For example, 1,250,000 bytes read of 2,500,000 bytes gives 125,000,000 /
+                            // 2,500,000 = 50 percent.
+                            int percent = (int)(accesslength * 100 / res.ContentLength);
                             // The form is updated only when the whole-number percent changes.
                             if (percent != percentBefore)
                             {
