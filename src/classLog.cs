@@ -33,9 +33,7 @@ namespace NicoNicoPun
         {
             DateTime now = System.DateTime.Now;
 
-            // Date and time are read separately, so near midnight the date and the time shown can
-            // come from different instants.
-            string nowDay = now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
+            string nowDay = now.ToShortDateString() + " " + now.ToLongTimeString();
 
             try
             {
@@ -67,7 +65,7 @@ namespace NicoNicoPun
         {
             DateTime now = System.DateTime.Now;
 
-            string nowDay = now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
+            string nowDay = now.ToShortDateString() + " " + now.ToLongTimeString();
 
             try
             {
@@ -102,7 +100,7 @@ namespace NicoNicoPun
         {
             DateTime now = System.DateTime.Now;
 
-            string nowDay = now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
+            string nowDay = now.ToShortDateString() + " " + now.ToLongTimeString();
 
             try
             {
