@@ -158,7 +158,6 @@ namespace NicoNicoPun
             {
                 cmd.CommandText = @"SELECT TITLE,IMAGEURL FROM INFO WHERE MOVIEID = @movieId";
                 SQLiteParameter param = cmd.CreateParameter();
-                param = cmd.CreateParameter();
                 param.ParameterName = "@movieId";
                 param.Value = movieId;
                 cmd.Parameters.Add(param);
@@ -396,8 +395,7 @@ namespace NicoNicoPun
                 {
                     if (reader.Read())
                     {
-                        byte[] bData = new byte[0];
-                        bData = (byte[])reader[0];
+                        byte[] bData = (byte[])reader[0];
                         MemoryStream ms = new MemoryStream(bData);
                         // The stream is left open because GDI+ needs its source stream for as long
                         // as the Bitmap lives.
