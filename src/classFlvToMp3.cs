@@ -22,7 +22,6 @@ namespace NicoNicoPun
                 {
                     // The cast to int limits this to files under 2 GB.
                     flvSize = (int)fs.Length;
-                    _flvData = new byte[fs.Length];
                     _flvData = sr.ReadBytes(flvSize);
                 }
             }
