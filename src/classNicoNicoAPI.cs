@@ -108,7 +108,6 @@ namespace NicoNicoPun
             }
             catch (Exception)
             {
-                _webaccess = null;
                 _webaccess = new classWebAccess();
                 _webaccess.loginNico(_email, _password);
                 throw;
